@@ -69,11 +69,11 @@ namespace EasyShot.Tests
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
 
+        /// <summary>Raises what a left click on the control raises.</summary>
         private void Click(string name)
         {
-            CheckBox box = form.Controls.Find(name, true).Single() as CheckBox;
-            if (box != null) box.Checked = !box.Checked;
-            Raise(Find<Control>(name), box != null || name == "textBox1" ? "OnMouseClick" : "OnClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Raise(Find<Control>(name), "OnClick", EventArgs.Empty);
+            Raise(Find<Control>(name), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
         }
 
         private void Type(Keys keys)
@@ -126,6 +126,22 @@ namespace EasyShot.Tests
             Application.Run();
             limit.Dispose();
             Assert.False(stillRunning);
+        }
+
+        [Fact]
+        public void FirstStartLeavesTheDefaultsForTheNextStart()
+        {
+            // A first start: no user.config holds a value yet.
+            string data = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            foreach (string file in Directory.GetFiles(data, "user.config", SearchOption.AllDirectories).Where(f => f.Contains("EasyShot.Tests")))
+            {
+                File.Delete(file);
+            }
+            Properties.Settings.Default.Reload();
+            Start();
+            Properties.Settings.Default.Reload();
+            Assert.Equal("Control", Properties.Settings.Default.MOD);
+            Assert.Equal("F", Properties.Settings.Default.Key);
         }
 
         [Fact]
