@@ -30,6 +30,8 @@ namespace EasyShot.Tests
         {
             Environment.SetEnvironmentVariable("XDG_PICTURES_DIR", pictures);
             Store("None", "F", false, false, true);
+            // The Run key that every Windows has, as stubs/start creates it for the program.
+            Registry.CurrentUser.CreateSubKey(RunKey).Dispose();
         }
 
         public void Dispose()
@@ -198,7 +200,6 @@ namespace EasyShot.Tests
         [Fact]
         public void StartWithWindowsWritesAndRemovesTheRunValue()
         {
-            Registry.CurrentUser.CreateSubKey(RunKey).Dispose();
             Start();
             Click("Startup");
             Click("SaveAndExt");
