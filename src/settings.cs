@@ -132,13 +132,13 @@ namespace EasyShot
             if (!Editing) return;
 
             // Modifiers.ToString() gives a comma list like "Shift, Control" for two modifiers, so
-            // this split tells one modifier from two.
+            // this split tells one modifier from several.
             var tmp = e.Modifiers.ToString().Split(',');
-            if (tmp.Length == 2)
+            if (tmp.Length >= 2)
             {
-                // With two modifiers only the first is kept, so Ctrl+Shift+F is stored as a single
-                // modifier plus F.
-                ModifierOne = tmp[0];
+                // With several modifiers the whole list is kept, so Ctrl+Shift+F is stored as
+                // "Shift, Control" plus F, which Enum.Parse reads back as both modifiers.
+                ModifierOne = e.Modifiers.ToString();
                 HaveChange = true;
                 haveMOD = true;
                 Keys MOD_ = (Keys) Enum.Parse(typeof(Keys), ModifierOne);
@@ -205,6 +205,7 @@ namespace EasyShot
                 Properties.Settings.Default.SWW = false;
                 Properties.Settings.Default.Save();
             }
+            rkApp.Close();
             // The shortcut is only written and re-registered after a key was captured; startup
             // state above is saved either way.
             if (!HaveChange) return;

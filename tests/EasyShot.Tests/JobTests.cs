@@ -190,6 +190,10 @@ namespace EasyShot.Tests
             Assert.Null(Press(Keys.F));
             Assert.Null(Press(Keys.G));
 
+            Type(Keys.Control | Keys.Shift | Keys.Alt | Keys.G);
+            Click("SaveAndExt");
+            Assert.Equal(Keys.Control | Keys.Shift | Keys.Alt, (Keys)Enum.Parse(typeof(Keys), Properties.Settings.Default.MOD));
+
             Type(Keys.H);
             Click("SaveAndExt");
             Assert.Equal("None", Properties.Settings.Default.MOD);
