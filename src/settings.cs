@@ -60,8 +60,8 @@ namespace EasyShot
         private Label label1;
         private Label SaveAndExt;
         private Timer timer1;
-        private CheckBox Checkbox2;
-        private CheckBox checkBox1;
+        private CheckBox AutoCopyCheckBox;
+        private CheckBox AutoSaveCheckBox;
         private CheckBox Startup;
         private Label label2;
         private Label label3;
@@ -106,16 +106,16 @@ namespace EasyShot
             // so the top and left 4 pixels of each control are cut off.
             this.ShortCut.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, this.ShortCut.Width, this.ShortCut.Height, 4, 4));
             this.Startup.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, this.Startup.Width, this.Startup.Height, 4, 4));
-            this.Checkbox2.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, this.Checkbox2.Width, this.Checkbox2.Height, 4, 4));
-            this.checkBox1.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, this.checkBox1.Width, this.checkBox1.Height, 4, 4));
+            this.AutoCopyCheckBox.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, this.AutoCopyCheckBox.Width, this.AutoCopyCheckBox.Height, 4, 4));
+            this.AutoSaveCheckBox.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, this.AutoSaveCheckBox.Width, this.AutoSaveCheckBox.Height, 4, 4));
             this.SaveAndExt.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, SaveAndExt.Width, SaveAndExt.Height, 4, 4));
             this.label1.Region = Region.FromHrgn(CreateRoundRectRgn(4, 4, label1.Width, label1.Height, 4, 4));
 
             // Load sets the same checkbox from SWW again, after the constructor has already done
             // so.
             Startup.Checked = Properties.Settings.Default.SWW;
-            Checkbox2.Checked = Properties.Settings.Default.AutoCopy;
-            checkBox1.Checked = Properties.Settings.Default.AutoSave;
+            AutoCopyCheckBox.Checked = Properties.Settings.Default.AutoCopy;
+            AutoSaveCheckBox.Checked = Properties.Settings.Default.AutoSave;
 
 
         }
@@ -307,16 +307,16 @@ namespace EasyShot
         /// <param name="e">The e<see cref="MouseEventArgs"/></param>
         private void AutoCopyCheckBox_MouseClick(object sender, MouseEventArgs e)
         {
-            if (Checkbox2.Checked)
+            if (AutoCopyCheckBox.Checked)
             {
                 // Both branches store the current checked state, so each click saves the new value
                 // right away, without the Save button.
-                Properties.Settings.Default.AutoCopy = this.Checkbox2.Checked;
+                Properties.Settings.Default.AutoCopy = this.AutoCopyCheckBox.Checked;
                 Properties.Settings.Default.Save();
             }
             else
             {
-                Properties.Settings.Default.AutoCopy = this.Checkbox2.Checked;
+                Properties.Settings.Default.AutoCopy = this.AutoCopyCheckBox.Checked;
                 Properties.Settings.Default.Save();
 
             }
@@ -329,15 +329,15 @@ namespace EasyShot
         /// <param name="e">The e<see cref="MouseEventArgs"/></param>
         private void AutoSaveCheckBox_MouseClick(object sender, MouseEventArgs e)
         {
-            if (this.checkBox1.Checked)
+            if (this.AutoSaveCheckBox.Checked)
             {
                 // Saved on each click, as with auto copy.
-                Properties.Settings.Default.AutoSave = this.checkBox1.Checked;
+                Properties.Settings.Default.AutoSave = this.AutoSaveCheckBox.Checked;
                 Properties.Settings.Default.Save();
             }
             else
             {
-                Properties.Settings.Default.AutoSave = this.checkBox1.Checked;
+                Properties.Settings.Default.AutoSave = this.AutoSaveCheckBox.Checked;
                 Properties.Settings.Default.Save();
 
             }
@@ -382,8 +382,8 @@ namespace EasyShot
             this.label1 = new Label();
             this.SaveAndExt = new Label();
             this.timer1 = new Timer(this.components);
-            this.Checkbox2 = new CheckBox();
-            this.checkBox1 = new CheckBox();
+            this.AutoCopyCheckBox = new CheckBox();
+            this.AutoSaveCheckBox = new CheckBox();
             this.Startup = new CheckBox();
             this.label2 = new Label();
             this.label3 = new Label();
@@ -465,37 +465,37 @@ namespace EasyShot
             this.timer1.Interval = 15;
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
             // 
-            // Checkbox2
+            // AutoCopyCheckBox
             // 
-            this.Checkbox2.BackColor = Color.FromArgb(20, 25, 35);
-            this.Checkbox2.Cursor = Cursors.Hand;
-            this.Checkbox2.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.Checkbox2.ForeColor = Color.White;
-            this.Checkbox2.Location = new Point(7, 224);
-            this.Checkbox2.Name = "Checkbox2";
-            this.Checkbox2.Padding = new Padding(6);
-            this.Checkbox2.Size = new Size(171, 37);
-            this.Checkbox2.TabIndex = 41;
-            this.Checkbox2.Text = "Auto Copy";
-            this.Checkbox2.TextAlign = ContentAlignment.MiddleCenter;
-            this.Checkbox2.UseVisualStyleBackColor = false;
-            this.Checkbox2.MouseClick += new MouseEventHandler(this.AutoCopyCheckBox_MouseClick);
+            this.AutoCopyCheckBox.BackColor = Color.FromArgb(20, 25, 35);
+            this.AutoCopyCheckBox.Cursor = Cursors.Hand;
+            this.AutoCopyCheckBox.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.AutoCopyCheckBox.ForeColor = Color.White;
+            this.AutoCopyCheckBox.Location = new Point(7, 224);
+            this.AutoCopyCheckBox.Name = "AutoCopyCheckBox";
+            this.AutoCopyCheckBox.Padding = new Padding(6);
+            this.AutoCopyCheckBox.Size = new Size(171, 37);
+            this.AutoCopyCheckBox.TabIndex = 41;
+            this.AutoCopyCheckBox.Text = "Auto Copy";
+            this.AutoCopyCheckBox.TextAlign = ContentAlignment.MiddleCenter;
+            this.AutoCopyCheckBox.UseVisualStyleBackColor = false;
+            this.AutoCopyCheckBox.MouseClick += new MouseEventHandler(this.AutoCopyCheckBox_MouseClick);
             // 
-            // checkBox1
+            // AutoSaveCheckBox
             // 
-            this.checkBox1.BackColor = Color.FromArgb(20, 25, 35);
-            this.checkBox1.Cursor = Cursors.Hand;
-            this.checkBox1.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.checkBox1.ForeColor = Color.White;
-            this.checkBox1.Location = new Point(7, 165);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Padding = new Padding(6);
-            this.checkBox1.Size = new Size(171, 37);
-            this.checkBox1.TabIndex = 42;
-            this.checkBox1.Text = "Auto Save";
-            this.checkBox1.TextAlign = ContentAlignment.MiddleCenter;
-            this.checkBox1.UseVisualStyleBackColor = false;
-            this.checkBox1.MouseClick += new MouseEventHandler(this.AutoSaveCheckBox_MouseClick);
+            this.AutoSaveCheckBox.BackColor = Color.FromArgb(20, 25, 35);
+            this.AutoSaveCheckBox.Cursor = Cursors.Hand;
+            this.AutoSaveCheckBox.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.AutoSaveCheckBox.ForeColor = Color.White;
+            this.AutoSaveCheckBox.Location = new Point(7, 165);
+            this.AutoSaveCheckBox.Name = "AutoSaveCheckBox";
+            this.AutoSaveCheckBox.Padding = new Padding(6);
+            this.AutoSaveCheckBox.Size = new Size(171, 37);
+            this.AutoSaveCheckBox.TabIndex = 42;
+            this.AutoSaveCheckBox.Text = "Auto Save";
+            this.AutoSaveCheckBox.TextAlign = ContentAlignment.MiddleCenter;
+            this.AutoSaveCheckBox.UseVisualStyleBackColor = false;
+            this.AutoSaveCheckBox.MouseClick += new MouseEventHandler(this.AutoSaveCheckBox_MouseClick);
             // 
             // Startup
             // 
@@ -561,8 +561,8 @@ namespace EasyShot
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.Startup);
-            this.Controls.Add(this.checkBox1);
-            this.Controls.Add(this.Checkbox2);
+            this.Controls.Add(this.AutoSaveCheckBox);
+            this.Controls.Add(this.AutoCopyCheckBox);
             this.Controls.Add(this.SaveAndExt);
             this.Controls.Add(this.textBox1);
             this.Controls.Add(this.label1);

@@ -153,16 +153,16 @@ namespace EasyShot.Tests
             Start();
             Assert.Equal(" F", Find<TextBox>("textBox1").Text);
             Assert.True(Find<CheckBox>("Startup").Checked);
-            Assert.True(Find<CheckBox>("checkBox1").Checked);
-            Assert.False(Find<CheckBox>("Checkbox2").Checked);
+            Assert.True(Find<CheckBox>("AutoSaveCheckBox").Checked);
+            Assert.False(Find<CheckBox>("AutoCopyCheckBox").Checked);
         }
 
         [Fact]
         public void AutoCopyAndAutoSaveClicksAreStoredAtOnce()
         {
             Start();
-            Click("Checkbox2");
-            Click("checkBox1");
+            Click("AutoCopyCheckBox");
+            Click("AutoSaveCheckBox");
             Properties.Settings.Default.Reload();
             Assert.True(Properties.Settings.Default.AutoCopy);
             Assert.False(Properties.Settings.Default.AutoSave);
