@@ -141,8 +141,7 @@ namespace EasyShot
                 ModifierOne = e.Modifiers.ToString();
                 HaveChange = true;
                 haveMOD = true;
-                Keys MOD_ = (Keys) Enum.Parse(typeof(Keys), ModifierOne);
-                MOD = MOD_;
+                MOD = (Keys) Enum.Parse(typeof(Keys), ModifierOne);
                 Key = e.KeyCode;
                 textBox1.Text = ModifierOne + " " + e.KeyCode;
               
@@ -157,8 +156,7 @@ namespace EasyShot
                     HaveChange = true;
                     haveMOD = true;
 
-                    Keys MOD_ = (Keys) Enum.Parse(typeof(Keys), ModifierOne);
-                    MOD = MOD_;
+                    MOD = (Keys) Enum.Parse(typeof(Keys), ModifierOne);
                     Key = e.KeyCode;
                     textBox1.Text = ModifierOne + " " + e.KeyCode;
                 }
@@ -171,7 +169,7 @@ namespace EasyShot
                     textBox1.Text = e.KeyCode.ToString();
                     Key = e.KeyCode;
 
-                    MOD = (Keys)Enum.Parse(typeof(Keys), "None");
+                    MOD = Keys.None;
                 }
             }
         }
